@@ -8,44 +8,36 @@ using System.Text;
 using KGnLogtwBD;
 using Xunit;
 
-// The stand-in application server of stubs/, hosted on a free loopback port.
-public sealed class StandIn : IDisposable
+// Each test runs against its own stand-in application server of stubs/, on a free loopback port.
+public sealed class KGnLogtwTests : IDisposable
 {
-    public readonly int Port;
+    readonly int port;
     ServiceHost host;
-
-    public StandIn()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        host = KactusServer.Program.Open(Port);
-    }
-
-    public void Restart()
-    {
-        host.Close();
-        host = KactusServer.Program.Open(Port);
-    }
-
-    public void Dispose() => host.Close();
-}
-
-public sealed class KGnLogtwTests : IClassFixture<StandIn>, IDisposable
-{
-    readonly StandIn standIn;
     readonly KGnLogtw server = new KGnLogtw();
     object data;
     string error;
 
-    public KGnLogtwTests(StandIn standIn)
+    public KGnLogtwTests()
     {
-        this.standIn = standIn;
-        server.Set_Appserver("localhost", standIn.Port.ToString());
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        host = KactusServer.Program.Open(port);
+        server.Set_Appserver("localhost", port.ToString());
     }
 
-    public void Dispose() => server.Dispose();
+    void Restart()
+    {
+        host.Close();
+        host = KactusServer.Program.Open(port);
+    }
+
+    public void Dispose()
+    {
+        server.Dispose();
+        host.Close();
+    }
 
     void Login(string user) => Assert.Equal(0, server.ProgramLogin(new object[] { user }, out data, out error));
 
@@ -171,14 +163,14 @@ public sealed class KGnLogtwTests : IClassFixture<StandIn>, IDisposable
     public void DroppedConnection_IsReopenedAndLoggedInAgain_ByTheRecoveringCalls()
     {
         Login("rosa");
-        standIn.Restart();
+        Restart();
         Assert.Equal(0, server.EjecutarSQL(new object[] { "select 1" }, out data, out error));
         Assert.Equal("rosa", ((object[])data)[1]);
-        standIn.Restart();
+        Restart();
         object prms = DBNull.Value, owner = null;
         int recs;
         Assert.Equal("ds||", Encoding.UTF8.GetString((byte[])server.AS_GetRecords("ds", 1, out recs, 0, null, ref prms, ref owner)));
-        standIn.Restart();
+        Restart();
         var ex = Assert.Throws<COMException>(() => server.Generic(new object[] { "a" }, out data));
         Assert.Contains("El tiempo de inactividad ha sido superado", ex.Message);
     }
